@@ -1,0 +1,11 @@
+[System.Serializable]
+public class button : UnityEngine.MonoBehaviour
+{
+	public button()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

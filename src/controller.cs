@@ -1,0 +1,11 @@
+[System.Serializable]
+public class controller : UnityEngine.MonoBehaviour
+{
+	public controller()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+[System.Serializable]
+public class enemy_attack : UnityEngine.MonoBehaviour
+{
+	public enemy_attack()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

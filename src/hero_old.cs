@@ -1,0 +1,11 @@
+[System.Serializable]
+public class hero_old : UnityEngine.MonoBehaviour
+{
+	public hero_old()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+[System.Serializable]
+public class level_changer : UnityEngine.MonoBehaviour
+{
+	public level_changer()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

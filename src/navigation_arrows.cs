@@ -1,0 +1,11 @@
+[System.Serializable]
+public class navigation_arrows : UnityEngine.MonoBehaviour
+{
+	public navigation_arrows()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

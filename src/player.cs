@@ -1,0 +1,11 @@
+[System.Serializable]
+public class player : UnityEngine.MonoBehaviour
+{
+	public player()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class player_rocket : MonoBehaviour {
+}

@@ -1,0 +1,11 @@
+[System.Serializable]
+public class point_display : UnityEngine.MonoBehaviour
+{
+	public point_display()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+[System.Serializable]
+public class targeting_helper : UnityEngine.MonoBehaviour
+{
+	public targeting_helper()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,70 @@
+[System.Serializable]
+public class terrain_creator : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GameObject floor_tile;
+	public string type;
+	public bool forward;
+	public bool sideways_right;
+	public bool sideways_left;
+	public bool diagonal_right;
+	public bool diagonal_left;
+	public bool first;
+	public bool self_destroy;
+	public UnityEngine.GameObject parent_object;
+
+	public terrain_creator()
+	{
+		type = "forward";
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		bool flag = true;
+
+		if (self_destroy == flag)
+		{
+			UnityEngine.Object.Destroy(parent_object);
+		}
+
+		if (other.CompareTag("player"))
+		{
+			if (forward == flag)
+			{
+				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x, this.transform.parent.position.y, this.transform.parent.position.z + 100), this.transform.parent.rotation);
+			}
+
+			if (sideways_right == flag)
+			{
+				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x + 100, this.transform.parent.position.y, this.transform.parent.position.z), this.transform.parent.rotation);
+			}
+
+			if (sideways_left == flag)
+			{
+				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x - 100, this.transform.parent.position.y, this.transform.parent.position.z), this.transform.parent.rotation);
+			}
+
+			if (diagonal_right == flag)
+			{
+				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x + 100, this.transform.parent.position.y, this.transform.parent.position.z + 100), this.transform.parent.rotation);
+			}
+
+			if (diagonal_left == flag)
+			{
+				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x - 100, this.transform.parent.position.y, this.transform.parent.position.z + 100), this.transform.parent.rotation);
+			}
+			UnityEngine.Object.Destroy(this.gameObject);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
