@@ -38,7 +38,7 @@ public class iphone_button : MonoBehaviour {
 		}
 		
 		renderer.enabled = true;
-		text_object.text = show_text_standard;
+		display_text = show_text_standard;
 		text_activated = true;
 		}
 		else
