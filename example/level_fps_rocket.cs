@@ -14,6 +14,8 @@ public static class level_fps_rocket
 
 	public static void build()
 	{
+		// First in the scene, so that its Start sets up the menu before the player's scripts start.
+		GameObject gui_object = new GameObject("gui");
 		GameObject obstacle = wall("obstacle"), disc = wall("disc");
 		GameObject crystal_green = crystal("crystal_green"), crystal_red = crystal("crystal_red");
 		GameObject multiplier = Host.Prefab("multiplier");
@@ -41,7 +43,7 @@ public static class level_fps_rocket
 		camera_menu.transform.position = new Vector3(0, 0, -1000);
 		camera_menu.AddComponent<Camera>();
 
-		gui menu = new GameObject("gui").AddComponent<gui>();
+		gui menu = gui_object.AddComponent<gui>();
 		(menu.skin, menu.title_tex, menu.camera_main, menu.camera_menu, menu.gui_3d) = (new GUISkin(), new Texture { name = "title" }, player, camera_menu, gui_3d);
 		string[] hud = { "display_distance", "display_final_distance", "button_restart" };
 		foreach (FieldInfo field in typeof(gui).GetFields().Where(f => f.FieldType == typeof(hud_text_object)))

@@ -72,7 +72,7 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			mouse_messages();
-			foreach (Component c in components<Component>().Where(c => !c.started))
+			foreach (Component c in components<Component>().Where(c => !c.started && c.gameObject.activeInHierarchy))
 			{
 				c.started = true;
 				call(c, "Start", null);
@@ -140,7 +140,7 @@ namespace UnityEngine
 			{
 				method = methods[(type, message)] = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			}
-			if (method == null || !c || !c.gameObject.live)
+			if (method == null || !c || !c.gameObject.live || !c.gameObject.activeInHierarchy)
 			{
 				return;
 			}
