@@ -36,7 +36,7 @@ public static class level_fps_rocket
 		GameObject player = new GameObject("player") { tag = "player" };
 		sphere(player, 0.5f, false);
 		player.AddComponent<fps_rocket>();
-		GameObject camera_main = part(player, "camera_main", Vector3.zero);
+		GameObject camera_main = part(player, "camera_main", new Vector3(0, 0, -3));
 		camera_main.tag = "MainCamera";
 		camera_main.AddComponent<Camera>();
 		GameObject camera_menu = new GameObject("camera_menu");
@@ -48,10 +48,11 @@ public static class level_fps_rocket
 		string[] hud = { "display_distance", "display_final_distance", "button_restart" };
 		foreach (FieldInfo field in typeof(gui).GetFields().Where(f => f.FieldType == typeof(hud_text_object)))
 		{
-			bool on_hud = hud.Contains(field.Name);
-			GameObject label = part(on_hud ? camera_main : camera_menu, field.Name, label_position(field.Name));
+			// HUD labels stand nearer their camera than what the rocket touches.
+			float scale = hud.Contains(field.Name) ? 0.1f : 1;
+			GameObject label = part(scale < 1 ? camera_main : camera_menu, field.Name, label_position(field.Name) * scale);
 			hud_text_object text = label.AddComponent<hud_text_object>();
-			text.text_object = text_mesh(label);
+			text.text_object = text_mesh(label, 0.45f * scale);
 			text.display_text = field.Name.Replace("display_", "").Replace("button_", "").Replace('_', ' ');
 			field.SetValue(menu, text);
 		}
@@ -67,7 +68,7 @@ public static class level_fps_rocket
 
 		GameObject store = part(camera_menu, "iphone_button", new Vector3(6, -4.5f, 10));
 		iphone_button button = store.AddComponent<iphone_button>();
-		button.text_object = text_mesh(store);
+		button.text_object = text_mesh(store, 0.8f);
 		button.delayed_activation = true;
 		button.sound_clip = new AudioClip { name = "click" };
 	}
@@ -149,10 +150,10 @@ public static class level_fps_rocket
 		c.isTrigger = trigger;
 	}
 
-	static TextMesh text_mesh(GameObject label)
+	static TextMesh text_mesh(GameObject label, float radius)
 	{
 		label.AddComponent<Renderer>();
-		sphere(label, 0.45f, false);
+		sphere(label, radius, false);
 		return label.AddComponent<TextMesh>();
 	}
 }

@@ -58,6 +58,11 @@ public class gui : MonoBehaviour {
 		state = "main_menu";
 		camera_main.SetActiveRecursively(false);
 		camera_menu.SetActiveRecursively(true);
+		
+		if (gui_3d == true)
+		{
+			switch_to_main_menu();
+		}
 	}
 	
 	// Update is called once per frame
@@ -85,7 +90,13 @@ public class gui : MonoBehaviour {
 			}
 			else if (state == "level_complete")
 			{
+				switch_to_level_complete();
 				display_final_distance.display_text = ShowNumber(timer, 2).ToString();
+				
+				if(button_restart.pressed == true)
+				{
+					restart_level();
+				}
 			}
 		}
 	}
@@ -339,6 +350,8 @@ public class gui : MonoBehaviour {
 	
 	public void switch_to_upgrade()
 	{
+		state = "upgrade";
+		
 		display_title.activated = false;
 		button_upgrade_menu.activated = false;
 		display_credits.activated = false;
@@ -425,6 +438,8 @@ public class gui : MonoBehaviour {
 	
 	public void switch_to_in_game()
 	{
+		start_game();
+		
 		display_title.activated = false;
 		button_upgrade_menu.activated = false;
 		display_credits.activated = false;

@@ -121,6 +121,39 @@ public class level_tests : world
 		}
 	}
 
+	static string[] labels() => Host.liveObjects.Where(g => g.activeInHierarchy && g.GetComponent<hud_text_object>() && g.GetComponent<Renderer>().enabled).Select(g => g.GetComponent<TextMesh>().text).ToArray();
+
+	static void click_label(string text)
+	{
+		GameObject label = Host.liveObjects.Find(g => g.GetComponent<hud_text_object>() && g.GetComponent<TextMesh>().text == text);
+		Vector3 at = Camera.mainCamera.WorldToScreenPoint(label.transform.position);
+		click(at.x, Screen.height - at.y);
+	}
+
+	[Fact]
+	public void three_d_menu_leads_through_upgrades_to_a_run_and_restarts_after_a_crash()
+	{
+		load(true);
+		Assert.Equal(new[] { "title", "upgrade menu", "credits" }, labels());
+
+		click_label("upgrade menu");
+		Assert.Equal("upgrade", gui.state);
+		Assert.Equal(25, labels().Length);
+		Assert.Contains("start game", labels());
+
+		click_label("start game");
+		Assert.Equal("in_game", gui.state);
+		player.transform.position = new Vector3(0, 500, 0);
+		Host.Step(49);
+		Assert.Equal(new[] { "1.00" }, labels());
+
+		crash();
+		Host.Step(1);
+		Assert.Equal(new[] { "restart", "1.02" }, labels());
+		click_label("restart");
+		Assert.Equal(new[] { "title", "upgrade menu", "credits" }, labels());
+	}
+
 	[Fact]
 	public void rocket_flies_faster_and_steers_only_during_a_run()
 	{
