@@ -308,7 +308,7 @@ namespace UnityEngine
 			Vector3 start = transform.position;
 			transform.position = start + motion;
 			isGrounded = false;
-			foreach (Collider other in Host.colliders())
+			foreach (Collider other in Host.components<Collider>())
 			{
 				if (other != this && !other.isTrigger && Physics.overlap(this, other))
 				{

@@ -111,8 +111,6 @@ namespace UnityEngine
 		internal static List<T> components<T>() where T : Component =>
 			objects.Where(g => g.live && g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
 
-		internal static List<Collider> colliders() => components<Collider>();
-
 		static void each(string message)
 		{
 			foreach (Component c in components<Component>().Where(c => c.started))
@@ -214,7 +212,7 @@ namespace UnityEngine
 			{
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			}
-			List<Collider> all = colliders();
+			List<Collider> all = components<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 			{
@@ -287,7 +285,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance = float.PositiveInfinity)
 		{
 			hitInfo = default;
-			foreach (Collider c in Host.colliders())
+			foreach (Collider c in Host.components<Collider>())
 			{
 				Vector3 to = c.transform.position - ray.origin;
 				float along = Vector3.Dot(to, ray.direction);
