@@ -25,11 +25,14 @@ namespace UnityEngine
 
 		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0;
 		public static bool GetKey(string name) => held.Contains(name);
-		public static bool GetKey(KeyCode key) => held.Contains(key.ToString().ToLowerInvariant());
-		public static bool GetButton(string buttonName) => held.Contains(key_of(buttonName));
-		public static bool GetButtonDown(string buttonName) => held.Contains(key_of(buttonName)) && !before.Contains(key_of(buttonName));
-		public static bool GetButtonUp(string buttonName) => !held.Contains(key_of(buttonName)) && before.Contains(key_of(buttonName));
-		public static bool GetMouseButtonDown(int button) => held.Contains("mouse " + button) && !before.Contains("mouse " + button);
+		public static bool GetKey(KeyCode key) => GetKey(key.ToString().ToLowerInvariant());
+		public static bool GetButton(string buttonName) => GetKey(key_of(buttonName));
+		public static bool GetButtonDown(string buttonName) => pressed(key_of(buttonName));
+		public static bool GetButtonUp(string buttonName) => !GetKey(key_of(buttonName)) && before.Contains(key_of(buttonName));
+		public static bool GetMouseButtonDown(int button) => pressed("mouse " + button);
+
+		// Held this frame and not the frame before.
+		static bool pressed(string key) => held.Contains(key) && !before.Contains(key);
 
 		// Fire1 is the left mouse button, Jump the space key.
 		static string key_of(string button) => button == "Fire1" ? "mouse 0" : button == "Jump" ? "space" : button;
