@@ -243,7 +243,7 @@ public class segment_straight : UnityEngine.MonoBehaviour
 
 	public virtual void OnCollisionStay(UnityEngine.Collision collision)
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(collision, "CompareTag", new object[] {"wall"})))
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(collision.gameObject, "CompareTag", new object[] {"wall"})))
 		{
 			float num = this.transform.localEulerAngles.z + 30;
 			UnityEngine.Vector3 vector = this.transform.localEulerAngles;

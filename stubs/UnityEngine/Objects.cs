@@ -133,6 +133,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
+		public bool CompareTag(string tag) => this.tag == tag;
 
 		public void SetActiveRecursively(bool state)
 		{
@@ -161,7 +162,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => gameObject.components.Find(type.IsInstanceOfType);
-		public bool CompareTag(string tag) => gameObject.tag == tag;
+		public bool CompareTag(string tag) => gameObject.CompareTag(tag);
 	}
 
 	public class MonoBehaviour : Component
@@ -337,7 +338,7 @@ namespace UnityEngine
 	{
 		public Collider collider;
 
-		public bool CompareTag(string tag) => collider.CompareTag(tag);
+		public GameObject gameObject => collider.gameObject;
 	}
 
 	public class ControllerColliderHit
