@@ -51,7 +51,9 @@ public class racer : MonoBehaviour {
 			speed_modifier = air_modifier;
 		}
 		
-		movement = movement + (gravity_vector * gravity * Time.deltaTime);
+		vertical_speed = vertical_speed - gravity * Time.deltaTime;
+		
+		movement = movement - (gravity_vector * vertical_speed);
 		
 		controller.Move(movement * Time.deltaTime);
 		

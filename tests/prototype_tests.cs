@@ -93,6 +93,20 @@ public class prototype_tests : world
 		Assert.Equal(1.2f, r.transform.eulerAngles.y, 3);
 		Assert.Equal(1.2f, steered.transform.eulerAngles.y, 3);
 		Assert.Equal(6, Vector3.Distance(steered.transform.position, new Vector3(50, 0, 0)), 3);
+
+		// The fall speeds up under gravity, and a grounded racer jumps.
+		Input.SetAxis("Vertical", 0);
+		Host.Step(49);
+		Assert.True(r.transform.position.y < 4);
+
+		GameObject jumper = make("jumper", new Vector3(100, 0.4f, 0));
+		collider<CharacterController>(jumper, 0.5f);
+		jumper.AddComponent<racer>();
+		collider<Collider>(make("ground", new Vector3(100, -1000, 0)), 1000);
+		Host.Step(1);
+		Input.SetKey("space", true);
+		Host.Step(5);
+		Assert.True(jumper.transform.position.y > 0.7f);
 	}
 
 	[Fact]
