@@ -63,6 +63,7 @@ public class racer : MonoBehaviour {
 		}
 		else if (state == "grav_normal")
 		{
+			gravity_vector = new Vector3 (0, -1, 0);
 		}
 	}
 	

@@ -94,10 +94,13 @@ public class prototype_tests : world
 		Assert.Equal(1.2f, steered.transform.eulerAngles.y, 3);
 		Assert.Equal(6, Vector3.Distance(steered.transform.position, new Vector3(50, 0, 0)), 3);
 
-		// The fall speeds up under gravity, and a grounded racer jumps.
+		// The fall speeds up under gravity, normal gravity comes back, and a grounded racer jumps.
 		Input.SetAxis("Vertical", 0);
 		Host.Step(49);
 		Assert.True(r.transform.position.y < 4);
+		racer.state = "grav_normal";
+		Host.Step(1);
+		Assert.Equal(new Vector3(0, -1, 0), car.gravity_vector);
 
 		GameObject jumper = make("jumper", new Vector3(100, 0.4f, 0));
 		collider<CharacterController>(jumper, 0.5f);
