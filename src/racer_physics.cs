@@ -22,6 +22,6 @@ public class racer_physics : MonoBehaviour {
 	void Update () 
 	{
 		transform.Rotate (0, Input.GetAxis("Horizontal") * speed_rotate * Time.deltaTime, 0);
-		transform.Translate (0, 0, speed_forward * Input.GetAxis("Vertical"));
+		transform.Translate (0, 0, speed_forward * Input.GetAxis("Vertical") * Time.deltaTime);
 	}
 }

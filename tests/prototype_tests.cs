@@ -92,7 +92,7 @@ public class prototype_tests : world
 		Assert.True(r.transform.position.z > 0.1f);
 		Assert.Equal(1.2f, r.transform.eulerAngles.y, 3);
 		Assert.Equal(1.2f, steered.transform.eulerAngles.y, 3);
-		Assert.Equal(6, Vector3.Distance(steered.transform.position, new Vector3(50, 0, 0)), 3);
+		Assert.Equal(0.12f, Vector3.Distance(steered.transform.position, new Vector3(50, 0, 0)), 3);
 
 		// The fall speeds up under gravity, normal gravity comes back, and a grounded racer jumps.
 		Input.SetAxis("Vertical", 0);
