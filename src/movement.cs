@@ -60,7 +60,7 @@ public class movement : MonoBehaviour {
 			
 		speed.y = vertical_speed;		
 			
-		controller.Move(new Vector3 (Input.GetAxis("Horizontal") * speed_sideways * speed_modifier * Time.deltaTime, speed.y * Time.deltaTime, speed_forward * Time.deltaTime));
+		controller.Move(new Vector3 (Input.GetAxis("Horizontal") * speed_sideways * speed_modifier * Time.deltaTime, 0, 0) + speed * Time.deltaTime);
 		
 		speed_forward += 3 * Time.deltaTime;
 	}

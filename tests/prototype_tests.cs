@@ -40,7 +40,7 @@ public class prototype_tests : world
 		GameObject w = make("walker", new Vector3(0, 0.5f, 0));
 		collider<CharacterController>(w, 0.5f);
 		movement walker = w.AddComponent<movement>();
-		GameObject box = make("box", new Vector3(0, 0.5f, 12));
+		GameObject box = make("box", new Vector3(2.495f, 0.5f, 11.738f));
 		collider<Collider>(box, 0.5f);
 		box.AddComponent<Rigidbody>();
 
@@ -57,9 +57,11 @@ public class prototype_tests : world
 		Host.Step(5);
 		Assert.True(w.transform.position.y > lift);
 
+		// Forward input walks it the way it faces, into the box.
 		Input.SetKey("space", false);
+		Input.SetAxis("Vertical", 1);
 		Host.Step(100);
-		Assert.True(box.transform.position.z > 12.05f);
+		Assert.True(box.transform.position.z > 11.8f);
 
 		// Landing from above on a body pushes nothing.
 		GameObject below = make("below", new Vector3(20, 0.5f, 0));
