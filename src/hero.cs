@@ -67,10 +67,6 @@ public class hero : UnityEngine.MonoBehaviour
 		{
 			grounded = true;
 		}
-		else
-		{
-			grounded = false;
-		}
 	}
 
 	public virtual void OnTriggerExit(UnityEngine.Collider other)

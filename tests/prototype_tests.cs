@@ -9,6 +9,7 @@ public class prototype_tests : world
 	public void runner_hero_runs_jumps_and_falls_off_the_ground()
 	{
 		collider<Collider>(make("ground", new Vector3(0, -1, 0), "ground"), 1.2f, true);
+		collider<Collider>(make("zone", Vector3.zero), 5, true);
 		GameObject h = make("hero", Vector3.zero, "hero");
 		collider<Collider>(h, 0.5f);
 		hero runner = h.AddComponent<hero>();
