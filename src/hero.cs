@@ -9,6 +9,7 @@ public class hero : UnityEngine.MonoBehaviour
 	[System.NonSerialized]
 	public static int distance;
 	public bool recently_jumped;
+	private float air_time;
 
 	static hero()
 	{
@@ -26,7 +27,7 @@ public class hero : UnityEngine.MonoBehaviour
 	{
 		run();
 
-		if (UnityEngine.Input.GetButton("Jump"))
+		if (UnityEngine.Input.GetButton("Jump") && air_time < jump_time)
 		{
 			jump();
 		}
@@ -34,6 +35,11 @@ public class hero : UnityEngine.MonoBehaviour
 		if (!grounded)
 		{
 			grav_fall();
+			air_time += UnityEngine.Time.deltaTime;
+		}
+		else
+		{
+			air_time = 0;
 		}
 	}
 

@@ -32,6 +32,12 @@ public class prototype_tests : world
 		Assert.False(runner.grounded);
 		Assert.True(h.transform.position.y < 0.5f);
 		Assert.False(block);
+
+		// Jump held in the air lifts it no longer than jump_time after it left the ground.
+		float fallen = h.transform.position.y;
+		Input.SetKey("space", true);
+		Host.Step(60);
+		Assert.True(h.transform.position.y < fallen - 1);
 	}
 
 	[Fact]
