@@ -281,7 +281,7 @@ public class gui : MonoBehaviour {
 		
 		var value = Mathf.Pow(d, w);
 		
-		string y = (((Mathf.Round(Mathf.Round(number * value * 100) / 100))/value)).ToString();
+		string y = (((Mathf.Round(Mathf.Round(number * value * 100) / 100))/value)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 		
 		
 		if(y.IndexOf(".") < 0) // it has no decimals
