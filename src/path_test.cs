@@ -25,7 +25,5 @@ public class path_test : MonoBehaviour
 		circling = true;
 	
 		iTween.MoveTo(gameObject, iTween.Hash("path",iTweenPath.GetPath("path_01"),"time",circle_time,"easetype",iTween.EaseType.linear,"looptype", iTween.LoopType.loop,"orienttopath",true, "lookahead",look_ahead));
-		
-		circling = false;
 	}
 }
