@@ -19,66 +19,46 @@ public class segment_straight : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num;
-		int num2;
-		int num3;
-		int num4;
-		int num5;
-		int num6;
-		int num7;
-		int num8;
-		int num9;
-		int num10;
-		int num11;
-		float num12 = UnityEngine.Random.Range(0f, 360f);
-		UnityEngine.Vector3 vector = creation_point.transform.localEulerAngles;
-		float num13;
-		vector.z = num13 = num12;
-		UnityEngine.Vector3 unityEngine;
-		creation_point.transform.localEulerAngles = unityEngine = vector;
-		float num14 = UnityEngine.Random.Range(0f, 360f);
-		UnityEngine.Vector3 vector2 = creation_point_crystal.transform.localEulerAngles;
-		float num15;
-		vector2.z = num15 = num14;
-		UnityEngine.Vector3 unityEngine2;
-		creation_point_crystal.transform.localEulerAngles = unityEngine2 = vector2;
+		int obstacle_roll;
+		int crystal_roll;
+		int multiplier_roll;
+		UnityEngine.Vector3 point_angles = creation_point.transform.localEulerAngles;
+		point_angles.z = UnityEngine.Random.Range(0f, 360f);
+		creation_point.transform.localEulerAngles = point_angles;
+		UnityEngine.Vector3 crystal_angles = creation_point_crystal.transform.localEulerAngles;
+		crystal_angles.z = UnityEngine.Random.Range(0f, 360f);
+		creation_point_crystal.transform.localEulerAngles = crystal_angles;
 
 		if (this.type == "straight")
 		{
-			float num16 = UnityEngine.Random.Range(0f, 360f);
-			UnityEngine.Vector3 vector3 = creation_point.transform.localEulerAngles;
-			float num17;
-			vector3.z = num17 = num16;
-			UnityEngine.Vector3 unityEngine3;
-			creation_point.transform.localEulerAngles = unityEngine3 = vector3;
-			float num18 = UnityEngine.Random.Range(0f, 360f);
-			UnityEngine.Vector3 vector4 = creation_point_crystal.transform.localEulerAngles;
-			float num19;
-			vector4.z = num19 = num18;
-			UnityEngine.Vector3 unityEngine4;
-			creation_point_crystal.transform.localEulerAngles = unityEngine4 = vector4;
-			num = UnityEngine.Random.Range(1, 3);
+			point_angles = creation_point.transform.localEulerAngles;
+			point_angles.z = UnityEngine.Random.Range(0f, 360f);
+			creation_point.transform.localEulerAngles = point_angles;
+			crystal_angles = creation_point_crystal.transform.localEulerAngles;
+			crystal_angles.z = UnityEngine.Random.Range(0f, 360f);
+			creation_point_crystal.transform.localEulerAngles = crystal_angles;
+			obstacle_roll = UnityEngine.Random.Range(1, 3);
 
-			if (num == 1)
+			if (obstacle_roll == 1)
 			{
 				UnityEngine.Object.Instantiate(this.obstacle, random_position_crystal(), creation_point.transform.rotation);
 			}
 			else
 			{
-				if (num >= 2)
+				if (obstacle_roll >= 2)
 				{
 					UnityEngine.Object.Instantiate(this.disc, random_position_crystal(), creation_point.transform.rotation);
 				}
 			}
-			num2 = UnityEngine.Random.Range(1, 3);
+			crystal_roll = UnityEngine.Random.Range(1, 3);
 
-			if (num2 == 1)
+			if (crystal_roll == 1)
 			{
 				UnityEngine.Object.Instantiate(this.crystal_green, random_position_crystal(), creation_point.transform.rotation);
 			}
 			else
 			{
-				if (num2 >= 2)
+				if (crystal_roll >= 2)
 				{
 					UnityEngine.Object.Instantiate(this.crystal_red, random_position_crystal(), creation_point.transform.rotation);
 				}
@@ -89,28 +69,28 @@ public class segment_straight : UnityEngine.MonoBehaviour
 		{
 			if (this.type == "curve")
 			{
-				num3 = UnityEngine.Random.Range(1, 3);
+				obstacle_roll = UnityEngine.Random.Range(1, 3);
 
-				if (num3 == 1)
+				if (obstacle_roll == 1)
 				{
 					UnityEngine.Object.Instantiate(this.obstacle, creation_point.transform.position, creation_point.transform.rotation);
 				}
 				else
 				{
-					if (num3 >= 2)
+					if (obstacle_roll >= 2)
 					{
 						UnityEngine.Object.Instantiate(this.disc, creation_point.transform.position, creation_point.transform.rotation);
 					}
 				}
-				num4 = UnityEngine.Random.Range(1, 3);
+				crystal_roll = UnityEngine.Random.Range(1, 3);
 
-				if (num4 == 1)
+				if (crystal_roll == 1)
 				{
 					UnityEngine.Object.Instantiate(this.crystal_green, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 				}
 				else
 				{
-					if (num4 >= 2)
+					if (crystal_roll >= 2)
 					{
 						UnityEngine.Object.Instantiate(this.crystal_red, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 					}
@@ -120,28 +100,28 @@ public class segment_straight : UnityEngine.MonoBehaviour
 			{
 				if (this.type == "fork_2x")
 				{
-					num5 = UnityEngine.Random.Range(1, 3);
+					obstacle_roll = UnityEngine.Random.Range(1, 3);
 
-					if (num5 == 1)
+					if (obstacle_roll == 1)
 					{
 						UnityEngine.Object.Instantiate(this.obstacle, creation_point.transform.position, creation_point.transform.rotation);
 					}
 					else
 					{
-						if (num5 >= 2)
+						if (obstacle_roll >= 2)
 						{
 							UnityEngine.Object.Instantiate(this.disc, creation_point.transform.position, creation_point.transform.rotation);
 						}
 					}
-					num6 = UnityEngine.Random.Range(1, 3);
+					crystal_roll = UnityEngine.Random.Range(1, 3);
 
-					if (num6 == 1)
+					if (crystal_roll == 1)
 					{
 						UnityEngine.Object.Instantiate(this.crystal_green, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 					}
 					else
 					{
-						if (num6 >= 2)
+						if (crystal_roll >= 2)
 						{
 							UnityEngine.Object.Instantiate(this.crystal_red, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 						}
@@ -151,43 +131,37 @@ public class segment_straight : UnityEngine.MonoBehaviour
 				{
 					if (this.type == "fork_4x")
 					{
-						int num20 = UnityEngine.Random.Range(0, 360);
-						UnityEngine.Vector3 vector5 = creation_point_02.transform.localEulerAngles;
-						float num21;
-						vector5.z = num21 = num20;
-						UnityEngine.Vector3 unityEngine5;
-						creation_point_02.transform.localEulerAngles = unityEngine5 = vector5;
-						int num22 = UnityEngine.Random.Range(0, 360);
-						UnityEngine.Vector3 vector6 = creation_point_crystal_02.transform.localEulerAngles;
-						float num23;
-						vector6.z = num23 = num22;
-						UnityEngine.Vector3 unityEngine6;
-						creation_point_crystal_02.transform.localEulerAngles = unityEngine6 = vector6;
-						num7 = UnityEngine.Random.Range(1, 3);
+						UnityEngine.Vector3 point_02_angles = creation_point_02.transform.localEulerAngles;
+						point_02_angles.z = UnityEngine.Random.Range(0, 360);
+						creation_point_02.transform.localEulerAngles = point_02_angles;
+						UnityEngine.Vector3 crystal_02_angles = creation_point_crystal_02.transform.localEulerAngles;
+						crystal_02_angles.z = UnityEngine.Random.Range(0, 360);
+						creation_point_crystal_02.transform.localEulerAngles = crystal_02_angles;
+						obstacle_roll = UnityEngine.Random.Range(1, 3);
 
-						if (num7 == 1)
+						if (obstacle_roll == 1)
 						{
 							UnityEngine.Object.Instantiate(this.obstacle, creation_point.transform.position, creation_point.transform.rotation);
 							UnityEngine.Object.Instantiate(this.disc, creation_point_02.transform.position, creation_point_02.transform.rotation);
 						}
 						else
 						{
-							if (num7 >= 2)
+							if (obstacle_roll >= 2)
 							{
 								UnityEngine.Object.Instantiate(this.disc, creation_point.transform.position, creation_point.transform.rotation);
 								UnityEngine.Object.Instantiate(this.obstacle, creation_point_02.transform.position, creation_point_02.transform.rotation);
 							}
 						}
-						num8 = UnityEngine.Random.Range(1, 3);
+						crystal_roll = UnityEngine.Random.Range(1, 3);
 
-						if (num8 == 1)
+						if (crystal_roll == 1)
 						{
 							UnityEngine.Object.Instantiate(this.crystal_green, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 							UnityEngine.Object.Instantiate(this.crystal_red, creation_point_crystal_02.transform.position, creation_point_crystal_02.transform.rotation);
 						}
 						else
 						{
-							if (num8 >= 2)
+							if (crystal_roll >= 2)
 							{
 								UnityEngine.Object.Instantiate(this.crystal_red, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 								UnityEngine.Object.Instantiate(this.crystal_green, creation_point_crystal_02.transform.position, creation_point_crystal_02.transform.rotation);
@@ -198,28 +172,28 @@ public class segment_straight : UnityEngine.MonoBehaviour
 					{
 						if (this.type == "curve_half")
 						{
-							num9 = UnityEngine.Random.Range(1, 3);
+							obstacle_roll = UnityEngine.Random.Range(1, 3);
 
-							if (num9 == 1)
+							if (obstacle_roll == 1)
 							{
 								UnityEngine.Object.Instantiate(this.obstacle, creation_point.transform.position, creation_point.transform.rotation);
 							}
 							else
 							{
-								if (num9 >= 2)
+								if (obstacle_roll >= 2)
 								{
 									UnityEngine.Object.Instantiate(this.disc, creation_point.transform.position, creation_point.transform.rotation);
 								}
 							}
-							num10 = UnityEngine.Random.Range(1, 3);
+							crystal_roll = UnityEngine.Random.Range(1, 3);
 
-							if (num10 == 1)
+							if (crystal_roll == 1)
 							{
 								UnityEngine.Object.Instantiate(this.crystal_green, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 							}
 							else
 							{
-								if (num10 >= 2)
+								if (crystal_roll >= 2)
 								{
 									UnityEngine.Object.Instantiate(this.crystal_red, creation_point_crystal.transform.position, creation_point_crystal.transform.rotation);
 								}
@@ -229,9 +203,9 @@ public class segment_straight : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		num11 = UnityEngine.Random.Range(1, 100);
+		multiplier_roll = UnityEngine.Random.Range(1, 100);
 
-		if (num11 >= 80)
+		if (multiplier_roll >= 80)
 		{
 			UnityEngine.Object.Instantiate(this.multiplier, this.transform.position, this.transform.rotation);
 		}
@@ -245,12 +219,9 @@ public class segment_straight : UnityEngine.MonoBehaviour
 	{
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(collision.gameObject, "CompareTag", new object[] {"wall"})))
 		{
-			float num = this.transform.localEulerAngles.z + 30;
-			UnityEngine.Vector3 vector = this.transform.localEulerAngles;
-			float num2;
-			vector.z = num2 = num;
-			UnityEngine.Vector3 unityEngine;
-			this.transform.localEulerAngles = unityEngine = vector;
+			UnityEngine.Vector3 angles = this.transform.localEulerAngles;
+			angles.z = angles.z + 30;
+			this.transform.localEulerAngles = angles;
 		}
 	}
 
@@ -258,12 +229,9 @@ public class segment_straight : UnityEngine.MonoBehaviour
 	{
 		if (other.CompareTag("wall"))
 		{
-			float num = this.transform.localEulerAngles.z + 30;
-			UnityEngine.Vector3 vector = this.transform.localEulerAngles;
-			float num2;
-			vector.z = num2 = num;
-			UnityEngine.Vector3 unityEngine;
-			this.transform.localEulerAngles = unityEngine = vector;
+			UnityEngine.Vector3 angles = this.transform.localEulerAngles;
+			angles.z = angles.z + 30;
+			this.transform.localEulerAngles = angles;
 		}
 	}
 
