@@ -16,9 +16,7 @@ public class sound_source : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Start()
 	{
-		bool flag = true;
-
-		if (sound_source_manager.sound_active == flag)
+		if (sound_source_manager.sound_active)
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
@@ -33,20 +31,18 @@ public class sound_source : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-
 		if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.M))
 		{
 			StartCoroutine(switch_music_off());
 		}
 
-		if (mute_sound == flag)
+		if (mute_sound)
 		{
 			mute_sound = false;
 			StartCoroutine(switch_music_off());
 		}
 
-		if (music_on == flag)
+		if (music_on)
 		{
 			this.audio.volume = 1;
 		}
@@ -61,11 +57,9 @@ public class sound_source : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator switch_music_off()
 	{
-		bool flag = true;
-
-		if (!(recently_switched_sound_modes == flag))
+		if (!recently_switched_sound_modes)
 		{
-			if (music_on == flag)
+			if (music_on)
 			{
 				recently_switched_sound_modes = true;
 				music_on = false;
@@ -87,9 +81,7 @@ public class sound_source : UnityEngine.MonoBehaviour
 
 	public virtual void start_audio()
 	{
-		bool flag = true;
-
-		if (!(audio_started == flag))
+		if (!audio_started)
 		{
 			audio_started = true;
 			this.audio.Play();

@@ -19,9 +19,7 @@ public class sound_source_manager : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
-
-		if (sound_active == flag)
+		if (sound_active)
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}

@@ -27,36 +27,34 @@ public class terrain_creator : UnityEngine.MonoBehaviour
 
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
-		bool flag = true;
-
-		if (self_destroy == flag)
+		if (self_destroy)
 		{
 			UnityEngine.Object.Destroy(parent_object);
 		}
 
 		if (other.CompareTag("player"))
 		{
-			if (forward == flag)
+			if (forward)
 			{
 				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x, this.transform.parent.position.y, this.transform.parent.position.z + 100), this.transform.parent.rotation);
 			}
 
-			if (sideways_right == flag)
+			if (sideways_right)
 			{
 				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x + 100, this.transform.parent.position.y, this.transform.parent.position.z), this.transform.parent.rotation);
 			}
 
-			if (sideways_left == flag)
+			if (sideways_left)
 			{
 				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x - 100, this.transform.parent.position.y, this.transform.parent.position.z), this.transform.parent.rotation);
 			}
 
-			if (diagonal_right == flag)
+			if (diagonal_right)
 			{
 				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x + 100, this.transform.parent.position.y, this.transform.parent.position.z + 100), this.transform.parent.rotation);
 			}
 
-			if (diagonal_left == flag)
+			if (diagonal_left)
 			{
 				UnityEngine.Object.Instantiate(this.floor_tile, new UnityEngine.Vector3(this.transform.parent.position.x - 100, this.transform.parent.position.y, this.transform.parent.position.z + 100), this.transform.parent.rotation);
 			}
