@@ -1,7 +1,7 @@
 [System.Serializable]
 public class drag_drop_controller : UnityEngine.MonoBehaviour
 {
-	private UnityEngine.Transform @object;
+	private UnityEngine.Transform held_object;
 	private UnityEngine.Vector3 offSet;
 
 	public drag_drop_controller()
@@ -14,14 +14,14 @@ public class drag_drop_controller : UnityEngine.MonoBehaviour
 
 		if (UnityEngine.Input.GetButtonDown("Fire1"))
 		{
-			if (!@object)
+			if (!held_object)
 			{
-				UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
+				UnityEngine.RaycastHit hitInfo;
 
 				if (UnityEngine.Physics.Raycast(ray, out hitInfo, float.PositiveInfinity))
 				{
-					@object = hitInfo.transform;
-					offSet = @object.position - ray.origin;
+					held_object = hitInfo.transform;
+					offSet = held_object.position - ray.origin;
 				}
 			}
 		}
@@ -29,13 +29,13 @@ public class drag_drop_controller : UnityEngine.MonoBehaviour
 		{
 			if (UnityEngine.Input.GetButtonUp("Fire1"))
 			{
-				@object = null;
+				held_object = null;
 			}
 		}
 
-		if (@object)
+		if (held_object)
 		{
-			@object.position = new UnityEngine.Vector3(ray.origin.x + offSet.x, @object.position.y, ray.origin.z + offSet.z);
+			held_object.position = new UnityEngine.Vector3(ray.origin.x + offSet.x, held_object.position.y, ray.origin.z + offSet.z);
 		}
 	}
 
