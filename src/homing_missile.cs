@@ -20,11 +20,10 @@ public class homing_missile : UnityEngine.MonoBehaviour
 		if (UnityEngine.Input.GetButtonDown("Fire1"))
 		{
 			UnityEngine.Ray ray = UnityEngine.Camera.mainCamera.ScreenPointToRay(UnityEngine.Input.mousePosition);
-			UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
+			UnityEngine.RaycastHit hitInfo;
 
 			if (UnityEngine.Physics.Raycast(ray, out hitInfo))
 			{
-				UnityEngine.Vector3 point = hitInfo.point;
 				UnityEngine.MonoBehaviour.print("HIT SOMETHING");
 				target = hitInfo.transform;
 			}

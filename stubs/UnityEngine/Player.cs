@@ -299,7 +299,7 @@ namespace UnityEngine
 				if (t >= 0 && t <= distance)
 				{
 					distance = t;
-					hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, distance = t, collider = c };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
