@@ -271,9 +271,9 @@ public class creator : MonoBehaviour {
 	}
 	else if(parent.transform.eulerAngles.x == 270 && parent.transform.eulerAngles.y ==  180)
 	{
-	float dumb_value = creation_point_01.transform.eulerAngles.x + 90;
+	float turned_x = creation_point_01.transform.eulerAngles.x + 90;
 	Vector3 x_angles = creation_point_01.transform.eulerAngles;
-	x_angles.x = dumb_value;
+	x_angles.x = turned_x;
 	creation_point_01.transform.eulerAngles = x_angles;
 	}
 	
