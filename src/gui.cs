@@ -86,12 +86,12 @@ public class gui : MonoBehaviour {
 			}
 			else if (state == "in_game")
 			{
-				display_distance.display_text = ShowNumber(timer, 2).ToString();
+				display_distance.display_text = ShowNumber(timer, 2);
 			}
 			else if (state == "level_complete")
 			{
 				switch_to_level_complete();
-				display_final_distance.display_text = ShowNumber(timer, 2).ToString();
+				display_final_distance.display_text = ShowNumber(timer, 2);
 				
 				if(button_restart.pressed == true)
 				{
