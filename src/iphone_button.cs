@@ -62,7 +62,7 @@ public class iphone_button : MonoBehaviour {
 	{
 	if(text_activated == true)//this enables the text and disables it until the main menu is loaded
 	{
-	text_object.GetComponent<TextMesh>().text = display_text;
+	text_object.text = display_text;
 	}
 	}
 	
