@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The prototype scripts (J13 to J21) on objects set up as a host would.</summary>
+/// <summary>The prototype scripts on objects set up as a host would.</summary>
 public class prototype_tests : world
 {
 	[Fact]
