@@ -33,13 +33,13 @@ public class sound_source : UnityEngine.MonoBehaviour
 	{
 		if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.M))
 		{
-			StartCoroutine(switch_music_off());
+			StartCoroutine(toggle_music());
 		}
 
 		if (mute_sound)
 		{
 			mute_sound = false;
-			StartCoroutine(switch_music_off());
+			StartCoroutine(toggle_music());
 		}
 
 		if (music_on)
@@ -55,7 +55,7 @@ public class sound_source : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual System.Collections.IEnumerator switch_music_off()
+	public virtual System.Collections.IEnumerator toggle_music()
 	{
 		if (!recently_switched_sound_modes)
 		{
